@@ -52,7 +52,7 @@ public class InGameLevelFailedPopup : GenericPopup
 	private void ShowInterstitial()
 	{
 		this.savedProperties.showAdsNumber++;
-		// Range(2, 4) gives 2 or 3, so the move happens until the counter reaches that value.
+		// Range(2, 4) gives 2 or 3; the counter resets when it reaches that value.
 		int num = UnityEngine.Random.Range(2, 4);
 		if (GameManager.Instance.GetGameStatus().savedProperties.hasBoughtSomething || Application.isEditor || num > this.savedProperties.showAdsNumber)
 		{
@@ -60,8 +60,9 @@ public class InGameLevelFailedPopup : GenericPopup
 		}
 		else
 		{
-			// When the threshold is reached the counter resets and no scene loads.
+			// At the threshold the counter resets, and with no interstitial shown the scene loads all the same.
 			this.savedProperties.showAdsNumber = 0;
+			this.AdFinished("user hasBoughtSomething");
 		}
 	}
 

@@ -57,7 +57,7 @@ public class InGameMenuPopup : GenericPopup
 
 	/// <summary>
 	/// Same ad counter rule as the level failed popup; at the threshold it resets the counter and
-	/// stays on the pause menu.
+	/// goes on to AdFinished all the same.
 	/// </summary>
 	private void ShowInterstitial()
 	{
@@ -70,6 +70,7 @@ public class InGameMenuPopup : GenericPopup
 		else
 		{
 			this.savedProperties.showAdsNumber = 0;
+			this.AdFinished("user hasBoughtSomething");
 		}
 	}
 
