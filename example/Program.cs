@@ -35,14 +35,14 @@ public static class Program
 	}
 
 	/// <summary>
-	/// As the absent level would: hands on the level's time, then opens the popup over the screen or level.
+	/// As the absent level would: hands on the level's time, then opens the popup over the screen, the level or else the canvas.
 	/// </summary>
 	public static void OpenPopup(PopupNames popup, int seconds)
 	{
 		InGameLevelCompletedPopUp.secondsThiLevel = seconds;
 		InGameLevelCompletedPopUp.formatedTime = InGameLevelCompletedPopUp.GetFormatedTime(seconds);
 		GameObject screen = Host.Objects.Find(o => o.GetComponent<Interactable>() || o.GetComponent<LevelController>());
-		GameManager.Instance.GetAssetLoader().LoadPopup(popup, screen);
+		GameManager.Instance.GetAssetLoader().LoadPopup(popup, screen ?? GameManager.Instance.GetCanvas());
 	}
 
 	private static void Run()
