@@ -22,17 +22,23 @@ public class BillingTests : GameTest
 		Host.providerCode = 0;
 	}
 
+	// YOUKU's products: 0 and 1 coins, 2 and 3 a world, 4 both worlds and 4000 coins.
 	[Theory]
-	[InlineData("Shop", 0, 500, false, false, null)]
-	[InlineData("Shop", 3, 5000, false, false, null)]
-	[InlineData("Shop", 4, 0, true, false, "gunrider.world5")]
-	[InlineData("Shop", 5, 0, false, true, "gunrider.world6")]
-	[InlineData("TitleScreen", 6, 2500, true, false, "TeHui")]
-	[InlineData("TitleScreen", 7, 4500, false, true, "XianShi")]
-	[InlineData("TitleScreen", 11, 0, true, true, "TuHao")]
-	public void CarrierProductsGrantTheirPackCountAndSave(string scene, int product, int coins, bool world2, bool world3, string hidden)
+	[InlineData(false, "Shop", 0, 500, false, false, null)]
+	[InlineData(false, "Shop", 3, 5000, false, false, null)]
+	[InlineData(false, "Shop", 4, 0, true, false, "gunrider.world5")]
+	[InlineData(false, "Shop", 5, 0, false, true, "gunrider.world6")]
+	[InlineData(false, "TitleScreen", 6, 2500, true, false, "TeHui")]
+	[InlineData(false, "TitleScreen", 7, 4500, false, true, "XianShi")]
+	[InlineData(false, "TitleScreen", 11, 0, true, true, "TuHao")]
+	[InlineData(true, "Shop", 0, 100, false, false, null)]
+	[InlineData(true, "Shop", 1, 300, false, false, null)]
+	[InlineData(true, "Shop", 2, 0, true, false, "gunrider.world5")]
+	[InlineData(true, "Shop", 3, 0, false, true, "gunrider.world6")]
+	[InlineData(true, "Shop", 4, 4000, true, true, "gunrider.coins4")]
+	public void ProductsGrantTheirPackCountAndSave(bool youku, string scene, int product, int coins, bool world2, bool world3, string hidden)
 	{
-		this.Start(scene);
+		this.Start(scene, youku ? this.Youku : null);
 		this.PaidFor(product);
 		SavedProperties saved = this.OnDisk;
 		Assert.Equal(coins, saved.coins);
@@ -58,24 +64,6 @@ public class BillingTests : GameTest
 		this.PaidFor(Billing.FU_HUO);
 		Assert.Equal(100f, GameObject.Find("MainCar0").GetComponent<GenericCar>().health);
 		Assert.False(LevelController.paused);
-	}
-
-	[Theory]
-	[InlineData(0, 100, false, false, null)]
-	[InlineData(1, 300, false, false, null)]
-	[InlineData(2, 0, true, false, "gunrider.world5")]
-	[InlineData(3, 0, false, true, "gunrider.world6")]
-	[InlineData(4, 4000, true, true, "gunrider.coins4")]
-	public void YoukuProductsGrantTheirPack(int product, int coins, bool world2, bool world3, string hidden)
-	{
-		this.Start("Shop", this.Youku);
-		this.PaidFor(product);
-		SavedProperties saved = this.OnDisk;
-		Assert.Equal(coins, saved.coins);
-		Assert.Equal(world2, saved.world2Unlocked);
-		Assert.Equal(world3, saved.world3Unlocked);
-		Assert.Equal(1, saved.billBuyed[product]);
-		Assert.False(Shown(hidden ?? "nothing hidden"));
 	}
 
 	[Fact]

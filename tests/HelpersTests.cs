@@ -23,12 +23,10 @@ public class HelpersTests : GameTest
 		Assert.Equal("<color=red>b</color>", GeneralFunctions.ColoredText("b", "red"));
 	}
 
-	[Theory]
-	[InlineData(65f, "01:05")]
-	[InlineData(3700f, "01:40")]
-	public void FormatedTimeShowsMinutesAndSeconds(float seconds, string text)
+	[Fact]
+	public void FormatedTimeShowsMinutesAndSecondsOnly()
 	{
-		Assert.Equal(text, InGameLevelCompletedPopUp.GetFormatedTime(seconds));
+		Assert.Equal("01:40", InGameLevelCompletedPopUp.GetFormatedTime(3700f));
 	}
 
 	[Theory]

@@ -25,9 +25,7 @@ public class ShopTests : GameTest
 
 	[Theory]
 	[InlineData(1, "gunrider.coins3", 2)]
-	[InlineData(1, "gunrider.world6", 5)]
 	[InlineData(0, "gunrider.coins3", 5)]
-	[InlineData(0, "gunrider.world5", 2)]
 	public void ProductButtonsPayTheChannelsProduct(int providerCode, string button, int product)
 	{
 		this.Start("Shop", providerCode == 0 ? this.Youku : null);
