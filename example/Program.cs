@@ -18,9 +18,11 @@ public static class Program
 		while (!Host.quit && (line = Console.ReadLine()) != null)
 		{
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length > 1 && words[0] == "popup")
+			PopupNames popup;
+			int seconds = 0;
+			if (words.Length > 1 && words[0] == "popup" && Enum.TryParse(words[1], out popup) && (words.Length < 3 || int.TryParse(words[2], out seconds)))
 			{
-				Program.OpenPopup((PopupNames)Enum.Parse(typeof(PopupNames), words[1]), words.Length > 2 ? int.Parse(words[2]) : 0);
+				Program.OpenPopup(popup, seconds);
 			}
 			else if (line.Trim() == "back")
 			{
