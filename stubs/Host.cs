@@ -267,11 +267,7 @@ namespace UnityEngine
 			try
 			{
 				object[] args = found.GetParameters().Length == 0 ? null : new object[] { value };
-				object result = found.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
-				if (result is IEnumerator)
-				{
-					Host.StartCoroutine((MonoBehaviour)target, (IEnumerator)result);
-				}
+				found.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
 			}
 			catch (Exception e)
 			{

@@ -15,13 +15,6 @@ public class BillingTests : GameTest
 		this.Frames(1);
 	}
 
-	private void Youku()
-	{
-		Billing.YOUKU = true;
-		Billing.CMCC = false;
-		Host.providerCode = 0;
-	}
-
 	// YOUKU's products: 0 and 1 coins, 2 and 3 a world, 4 both worlds and 4000 coins.
 	[Theory]
 	[InlineData(false, "Shop", 0, 500, false, false, null)]

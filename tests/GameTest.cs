@@ -60,12 +60,22 @@ public abstract class GameTest
 	/// <summary>
 	/// Saves a change to the state, then runs the program again.
 	/// </summary>
-	protected void Restart(string scene, Action<SavedProperties> change, Action setup = null)
+	protected void Restart(string scene, Action<SavedProperties> change)
 	{
-		this.Start(scene, setup);
+		this.Start(scene);
 		change(this.Saved);
 		GameManager.Instance.GetGameStatus().SaveGameStatus();
-		this.Start(scene, setup);
+		this.Start(scene);
+	}
+
+	/// <summary>
+	/// Setup for the YOUKU channel, whose SDK gives no carrier's provider code.
+	/// </summary>
+	protected void Youku()
+	{
+		Billing.YOUKU = true;
+		Billing.CMCC = false;
+		Host.providerCode = 0;
 	}
 
 	protected void Frames(int count, float seconds = 1f / 60f)

@@ -3,13 +3,6 @@ using Xunit;
 
 public class ShopTests : GameTest
 {
-	private void Youku()
-	{
-		Billing.YOUKU = true;
-		Billing.CMCC = false;
-		Host.providerCode = 0;
-	}
-
 	[Fact]
 	public void StartHidesWhatIsBoughtPerChannel()
 	{

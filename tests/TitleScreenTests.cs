@@ -31,7 +31,7 @@ public class TitleScreenTests : GameTest
 		this.Restart("TitleScreen", s => s.youBa = Today);
 		Assert.False(Shown("YouBa"));
 		Assert.True(Shown("TeHui") && Shown("XianShi") && Shown("TuHao"));
-		this.Start("TitleScreen", () => Billing.YOUKU = true);
+		this.Start("TitleScreen", this.Youku);
 		Assert.False(Shown("TeHui") || Shown("XianShi"));
 		this.Start("TitleScreen", () => Host.providerCode = 3);
 		Assert.True(Billing.UNICOM && !Billing.CMCC);
@@ -82,7 +82,7 @@ public class TitleScreenTests : GameTest
 	[Fact]
 	public void BackElsewhereAsksToExit()
 	{
-		this.Start("TitleScreen", () => { Billing.YOUKU = true; Host.providerCode = 0; Billing.CMCC = false; });
+		this.Start("TitleScreen", this.Youku);
 		this.Back();
 		Assert.Contains("Do you really want to quit?", Texts);
 		Assert.False(Clickable("PlayButton_TitleScreen"));
@@ -93,7 +93,7 @@ public class TitleScreenTests : GameTest
 		Assert.False(Shown("ExitConfirmation_Popup"));
 		this.Click("PlayButton_TitleScreen");
 		Assert.Equal("Story", Application.loadedLevelName);
-		this.Start("TitleScreen", () => { Billing.YOUKU = true; Host.providerCode = 0; Billing.CMCC = false; });
+		this.Start("TitleScreen", this.Youku);
 		this.Back();
 		this.Click("Yes_ExitPopup");
 		Assert.True(Host.quit);
@@ -122,7 +122,7 @@ public class TitleScreenTests : GameTest
 		this.Start("TitleScreen");
 		this.Click("MoreGames_TitleScreen");
 		Assert.True(Logged("billing SDK: moreGame"));
-		this.Start("TitleScreen", () => { Billing.YOUKU = true; Host.providerCode = 0; Billing.CMCC = false; });
+		this.Start("TitleScreen", this.Youku);
 		this.Click("MoreGames_TitleScreen");
 		Assert.True(Logged("Application.OpenURL http://wan.youku.com/"));
 	}
