@@ -113,7 +113,6 @@ public class DeviceChecking : MonoBehaviour
             x = false;
         }
 
-        x = true;
         return x;
     }
 

@@ -29,7 +29,7 @@ public abstract class GenericPopup : Interactable
     {
         tween = GameManager.Instance.GetTweenAnimationManager();
         gameStatus = GameManager.Instance.GetGameStatus();
-        savedProperties = gameStatus.savedProperties;
+        savedProperties = gameStatus != null ? gameStatus.savedProperties : null;
         textManager = GameManager.Instance.GetTextmanager();
         rectTransform = transform as RectTransform;
         canvas = GameManager.Instance.GetCanvas().transform as RectTransform;

@@ -80,7 +80,7 @@ public class PopupTests : GameTest
 		this.Popup(PopupNames.LevelFailed_Popup);
 		Assert.False(Clickable("RetryButton_LevelFailed"));
 		Assert.Contains("Mission 1 failed|Your car is too damaged to go on.|Retry (0)", Texts);
-		this.Restart("Game", s => s.youBa = Today);
+		this.Restart("Game", s => { s.youBa = Today; s.showAdsNumber = 2; });
 		this.Popup(PopupNames.LevelFailed_Popup);
 		this.Click("RetryButton_LevelFailed");
 		Assert.Equal("Game", Application.loadedLevelName);
