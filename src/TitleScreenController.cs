@@ -10,7 +10,7 @@ public class TitleScreenController : GenericInterfaceController
 {
 	public Text[] labels;
 
-	private int added = -1;
+	private int pendingPack = -1;
 
 	public override void Start()
 	{
@@ -42,19 +42,19 @@ public class TitleScreenController : GenericInterfaceController
 			if (this.gameStatus.savedProperties.billBuyed[Billing.TE_HUI] > 0)
 			{
 				GameObject.Find("TeHui").SetActive(false);
-				GameObject gameObject = GameObject.Find("TuHao");
-				if (gameObject != null)
+				GameObject tuHao = GameObject.Find("TuHao");
+				if (tuHao != null)
 				{
-					gameObject.SetActive(false);
+					tuHao.SetActive(false);
 				}
 			}
 			if (this.gameStatus.savedProperties.billBuyed[Billing.XIAN_SHI] > 0)
 			{
 				GameObject.Find("XianShi").SetActive(false);
-				GameObject gameObject2 = GameObject.Find("TuHao");
-				if (gameObject2 != null)
+				GameObject tuHao = GameObject.Find("TuHao");
+				if (tuHao != null)
 				{
-					gameObject2.SetActive(false);
+					tuHao.SetActive(false);
 				}
 			}
 			// Same date key as youBa: year, month and day joined without separators.
@@ -67,10 +67,10 @@ public class TitleScreenController : GenericInterfaceController
 				DateTime.Now.Day
 			})))
 			{
-				GameObject gameObject3 = GameObject.Find("YouBa");
-				if (gameObject3 != null)
+				GameObject youBa = GameObject.Find("YouBa");
+				if (youBa != null)
 				{
-					gameObject3.SetActive(false);
+					youBa.SetActive(false);
 				}
 			}
 			if (Billing.UNICOM)
@@ -81,19 +81,17 @@ public class TitleScreenController : GenericInterfaceController
 			// count is above zero.
 			if (Billing.uopen && this.gameStatus.savedProperties.billBuyed[Billing.COIN5000] <= 0)
 			{
-				GameObject gameObject4 = GameObject.Find("ScriptsHolder");
-				Billing component = gameObject4.GetComponent<Billing>();
-				component.pay(Billing.COIN5000);
+				GameObject.Find("ScriptsHolder").GetComponent<Billing>().pay(Billing.COIN5000);
 			}
 			string packageName = Billing.getPackageName();
 			// A null package name, or one ending in "egame", takes the else branch and hides TuHao
 			// instead of the About button.
 			if (packageName != null && !packageName.EndsWith("egame"))
 			{
-				GameObject gameObject5 = GameObject.Find("AboutGames_TitleScreen");
-				if (gameObject5 != null)
+				GameObject aboutGames = GameObject.Find("AboutGames_TitleScreen");
+				if (aboutGames != null)
 				{
-					gameObject5.SetActive(false);
+					aboutGames.SetActive(false);
 				}
 			}
 			else
@@ -112,12 +110,10 @@ public class TitleScreenController : GenericInterfaceController
 		this.labels[0].text = this.textManager.GetText("play");
 		// Clicks only record the pack id here; the bill opens on the next frame, then -1 marks
 		// that nothing is pending.
-		if (this.added != -1)
+		if (this.pendingPack != -1)
 		{
-			GameObject gameObject = GameObject.Find("ScriptsHolder");
-			Billing component = gameObject.GetComponent<Billing>();
-			component.showBillC(this.added);
-			this.added = -1;
+			GameObject.Find("ScriptsHolder").GetComponent<Billing>().showBillC(this.pendingPack);
+			this.pendingPack = -1;
 		}
 	}
 
@@ -141,9 +137,7 @@ public class TitleScreenController : GenericInterfaceController
 			// The carrier channels use the billing exit flow instead of the game's own exit popup.
 			if (Billing.CMCC || Billing.UNICOM)
 			{
-				GameObject gameObject = GameObject.Find("ScriptsHolder");
-				Billing component = gameObject.GetComponent<Billing>();
-				component.exit();
+				GameObject.Find("ScriptsHolder").GetComponent<Billing>().exit();
 			}
 			else
 			{
@@ -165,33 +159,31 @@ public class TitleScreenController : GenericInterfaceController
 		}
 		if (button.name == AllButtons.MoreGames_TitleScreen.ToString())
 		{
-			GameObject gameObject2 = GameObject.Find("ScriptsHolder");
-			Billing component2 = gameObject2.GetComponent<Billing>();
-			component2.moreGame();
+			GameObject.Find("ScriptsHolder").GetComponent<Billing>().moreGame();
 		}
 		if (button.name.Equals("TeHui"))
 		{
-			this.added = Billing.TE_HUI;
+			this.pendingPack = Billing.TE_HUI;
 		}
 		if (button.name.Equals("XianShi"))
 		{
-			this.added = Billing.XIAN_SHI;
+			this.pendingPack = Billing.XIAN_SHI;
 		}
 		if (button.name.Equals("ManJi"))
 		{
-			this.added = Billing.MAN_JI;
+			this.pendingPack = Billing.MAN_JI;
 		}
 		if (button.name.Equals("YouBa"))
 		{
-			this.added = Billing.YOU_BA;
+			this.pendingPack = Billing.YOU_BA;
 		}
 		if (button.name.Equals("TuHao"))
 		{
-			this.added = Billing.TU_HAO;
+			this.pendingPack = Billing.TU_HAO;
 		}
 		if (button.name.Equals("AboutGames_TitleScreen"))
 		{
-			GameObject gameObject3 = UnityEngine.Object.Instantiate(Resources.Load("BillingC/AboutCanvas")) as GameObject;
+			UnityEngine.Object.Instantiate(Resources.Load("BillingC/AboutCanvas"));
 		}
 	}
 }
