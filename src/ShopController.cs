@@ -60,8 +60,7 @@ public class ShopController : GenericInterfaceController
 		ShopController.instance = this;
 		this.restore.text = this.textManager.GetText("restore");
 		this.ads.text = this.textManager.GetText("removeAds");
-		GameObject gameObject = GameObject.Find("ScriptsHolder");
-		this.bill = gameObject.GetComponent<Billing>();
+		this.bill = GameObject.Find("ScriptsHolder").GetComponent<Billing>();
 		// Only one channel branch runs; YOUKU takes priority over CMCC and UNICOM.
 		if (Billing.YOUKU)
 		{
@@ -153,13 +152,12 @@ public class ShopController : GenericInterfaceController
 		{
 			Debug.Log("aaaaa");
 			Debug.Log("buy " + button.name);
-			string text = button.name.Substring(button.name.Length - 1, 1);
-			int num = int.Parse(text);
+			int productNumber = int.Parse(button.name.Substring(button.name.Length - 1, 1));
 			if (Billing.YOUKU)
 			{
 				// Maps button number 1 to 6 to a YOUKU product id; for example button 3 pays
 				// product 5.
-				int[] array = new int[]
+				int[] youKuProducts = new int[]
 				{
 					0,
 					1,
@@ -168,18 +166,18 @@ public class ShopController : GenericInterfaceController
 					2,
 					3
 				};
-				this.bill.pay(array[num - 1]);
+				this.bill.pay(youKuProducts[productNumber - 1]);
 			}
 			else if (Billing.CMCC || Billing.UNICOM)
 			{
 				Billing.debug = "PerformClickActions? =";
-				this.bill.pay(num - 1);
+				this.bill.pay(productNumber - 1);
 			}
 		}
 		if (button.name.StartsWith("Free"))
 		{
 			// The text after "Free" must be a whole integer, or int.Parse throws.
-			this.DoFreeAction(int.Parse(button.name.Substring(4)));
+			this.DoFreeAction((ShopController.FreeStuff)int.Parse(button.name.Substring(4)));
 		}
 		if (button.name == AllButtons.RestorePurchases_Shop.ToString())
 		{
@@ -197,33 +195,30 @@ public class ShopController : GenericInterfaceController
 		}
 		if (button.name.Equals("YouBa"))
 		{
-			int id = Billing.YOU_BA;
-			GameObject gameObject = GameObject.Find("ScriptsHolder");
-			Billing component = gameObject.GetComponent<Billing>();
-			component.showBillC(id);
+			GameObject.Find("ScriptsHolder").GetComponent<Billing>().showBillC(Billing.YOU_BA);
 		}
 	}
 
-	private void DoFreeAction(int currentFreeAction)
+	private void DoFreeAction(ShopController.FreeStuff currentFreeAction)
 	{
-		if (currentFreeAction == 0)
+		if (currentFreeAction == ShopController.FreeStuff.fbShare)
 		{
 			FacebookPost.waitingTime = this.otherFreeStuff.waitingTime;
 			FacebookPost.PostIt();
 		}
-		else if (currentFreeAction == 3)
+		else if (currentFreeAction == ShopController.FreeStuff.follow)
 		{
 			this.otherFreeStuff.FollowUs();
 		}
-		else if (currentFreeAction == 1)
+		else if (currentFreeAction == ShopController.FreeStuff.like)
 		{
 			this.otherFreeStuff.LikeUs();
 		}
-		else if (currentFreeAction == 2)
+		else if (currentFreeAction == ShopController.FreeStuff.tweet)
 		{
 			this.otherFreeStuff.TweetIt();
 		}
-		else if (currentFreeAction == 4)
+		else if (currentFreeAction == ShopController.FreeStuff.videoAd)
 		{
 			Debug.Log("video ad");
 		}
