@@ -68,7 +68,7 @@ public class InGameLevelCompletedPopUp : GenericPopup
 		InGameLevelCompletedPopUp.replayed = false;
 		InGameLevelCompletedPopUp.gasRecieved = false;
 		SavedProperties savedProperties = GameManager.Instance.GetGameStatus().savedProperties;
-		InGameLevelCompletedPopUp.starsOwned = (int)savedProperties.starsOnEachLevel[savedProperties.currentLevel - 1];
+		InGameLevelCompletedPopUp.starsOwned = savedProperties.starsOnEachLevel[savedProperties.currentLevel - 1];
 		int numberOfStars = InGameLevelCompletedPopUp.GetNumberOfStars(savedProperties.currentLevel - 1);
 		// Keeps the best result and gives at least one star for finishing.
 		InGameLevelCompletedPopUp.finalStars = Mathf.Max(numberOfStars, InGameLevelCompletedPopUp.starsOwned);
@@ -121,9 +121,9 @@ public class InGameLevelCompletedPopUp : GenericPopup
 		this.missionLabel.text = text;
 		// Column 2 is the loosest limit and column 0 the tightest, so limit1 shows the one-star
 		// time.
-		this.limit1.text = "< " + InGameLevelCompletedPopUp.GetFormatedTime((float)Enums.starsLimits[this.savedProperties.currentLevel - 2, 2]);
-		this.limit2.text = "< " + InGameLevelCompletedPopUp.GetFormatedTime((float)Enums.starsLimits[this.savedProperties.currentLevel - 2, 1]);
-		this.limit3.text = "< " + InGameLevelCompletedPopUp.GetFormatedTime((float)Enums.starsLimits[this.savedProperties.currentLevel - 2, 0]);
+		this.limit1.text = "< " + InGameLevelCompletedPopUp.GetFormatedTime(Enums.starsLimits[this.savedProperties.currentLevel - 2, 2]);
+		this.limit2.text = "< " + InGameLevelCompletedPopUp.GetFormatedTime(Enums.starsLimits[this.savedProperties.currentLevel - 2, 1]);
+		this.limit3.text = "< " + InGameLevelCompletedPopUp.GetFormatedTime(Enums.starsLimits[this.savedProperties.currentLevel - 2, 0]);
 		this.timeLabel.text = InGameLevelCompletedPopUp.formatedTime;
 		this.coinsThisLevelLabel.text = InGameLevelCompletedPopUp.coinsThisLevel.ToString();
 		this.gasLabel.text = ((!InGameLevelCompletedPopUp.gasRecieved) ? string.Empty : this.textManager.GetText("plus1gas"));
@@ -223,7 +223,7 @@ public class InGameLevelCompletedPopUp : GenericPopup
 	/// </summary>
 	private void AnimateStars()
 	{
-		int num = 0;
+		int newStars = 0;
 		for (int i = 0; i < 3; i++)
 		{
 			if (i < InGameLevelCompletedPopUp.starsOwned)
@@ -236,7 +236,7 @@ public class InGameLevelCompletedPopUp : GenericPopup
 				Hashtable hashtable = new Hashtable();
 				hashtable.Add("time", 0.7f);
 				hashtable.Add("scale", Vector3.one);
-				hashtable.Add("delay", 1.2f + 0.3f * (float)(num++));
+				hashtable.Add("delay", 1.2f + 0.3f * newStars++);
 				iTween.ScaleTo(this.starsGo[i], hashtable);
 			}
 			else
@@ -250,7 +250,7 @@ public class InGameLevelCompletedPopUp : GenericPopup
 	{
 		GameManager.Instance.GetGameStatus().savedProperties.gasPointsOwned++;
 		// Fuel is capped at 5 points.
-		GameManager.Instance.GetGameStatus().savedProperties.gasPointsOwned = Mathf.Min(GameManager.Instance.GetGameStatus().savedProperties.gasPointsOwned, 5);
+		GameManager.Instance.GetGameStatus().savedProperties.gasPointsOwned = Mathf.Min(GameManager.Instance.GetGameStatus().savedProperties.gasPointsOwned, GasManager.maxGasPoints);
 		InGameLevelCompletedPopUp.gasRecieved = true;
 	}
 
@@ -277,7 +277,7 @@ public class InGameLevelCompletedPopUp : GenericPopup
 
 	public static string GetFormatedTime(float timeInSeconds)
 	{
-		TimeSpan timeSpan = TimeSpan.FromSeconds((double)timeInSeconds);
+		TimeSpan timeSpan = TimeSpan.FromSeconds(timeInSeconds);
 		// Minutes and Seconds ignore hours, so 3700 seconds shows as "01:40".
 		return string.Format("{0:D2}:{1:D2}", timeSpan.Minutes, timeSpan.Seconds);
 	}
