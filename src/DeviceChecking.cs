@@ -40,7 +40,7 @@ public class DeviceChecking : MonoBehaviour
 
     void Calculate()
     {
-        int x = GetGrade();
+        int grade = GetGrade();
         bool hasHighEnd = HasHighEndGPU();
 
 
@@ -58,7 +58,7 @@ public class DeviceChecking : MonoBehaviour
             }
             else
             {
-                gameStatus.savedProperties.qualityHigh = x > 8;
+                gameStatus.savedProperties.qualityHigh = grade > 8;
                 gameStatus.savedProperties.qualityHigh &= hasHighEnd;
             }
             gameStatus.SaveGameStatus();
@@ -67,10 +67,10 @@ public class DeviceChecking : MonoBehaviour
     //Use this for now until we find a better method
     bool HasHighEndGPU()
     {
-        bool x = false;
+        bool highEnd = false;
 
 
-        x = false;
+        highEnd = false;
         int numberFromGrahicsDevice = GetNumberFromString(SystemInfo.graphicsDeviceName);
         if (numberFromGrahicsDevice <= 20)
         {
@@ -89,20 +89,20 @@ public class DeviceChecking : MonoBehaviour
         }
         if (SystemInfo.graphicsDeviceVendor.IndexOf("Imagination") >= 0)
         {
-            x = (numberFromGrahicsDevice > 540);
+            highEnd = (numberFromGrahicsDevice > 540);
 
         }
         else if (SystemInfo.graphicsDeviceVendor.IndexOf("Qualcom") >= 0)
         {
-            x = (numberFromGrahicsDevice > 205);
+            highEnd = (numberFromGrahicsDevice > 205);
         }
         else if (SystemInfo.graphicsDeviceVendor.IndexOf("ARM") >= 0)
         {
-            x = (numberFromGrahicsDevice > 300);// need tegra2, and midgard
+            highEnd = (numberFromGrahicsDevice > 300);// need tegra2, and midgard
         }
         else if (SystemInfo.graphicsDeviceVendor.IndexOf("Broadcom") >= 0)
         {
-            x = (numberFromGrahicsDevice > 2763);
+            highEnd = (numberFromGrahicsDevice > 2763);
         }
         else if (SystemInfo.graphicsDeviceVendor.IndexOf("NVIDIA") >= 0)
         {
@@ -110,61 +110,61 @@ public class DeviceChecking : MonoBehaviour
         }
         else
         {
-            x = false;
+            highEnd = false;
         }
 
-        return x;
+        return highEnd;
     }
 
     int GetGrade()
     {
-        int x = 0;
+        int grade = 0;
         if (SystemInfo.systemMemorySize >= 1024)
-            x = 10;
+            grade = 10;
         if (SystemInfo.systemMemorySize < 400)
-            x = -10; // no high end device have < 512 ram
+            grade = -10; // no high end device have < 512 ram
         if (SystemInfo.systemMemorySize > 400 && SystemInfo.systemMemorySize <= 550)
-            x = 2; // experimental, mostly tegra 2 tablets
+            grade = 2; // experimental, mostly tegra 2 tablets
         if (SystemInfo.systemMemorySize > 550 && SystemInfo.systemMemorySize <= 700)
-            x = 4;
+            grade = 4;
         if (SystemInfo.systemMemorySize > 700 && SystemInfo.systemMemorySize < 1024)
-            x = 6;
+            grade = 6;
 
         if (SystemInfo.systemMemorySize >= 300)
-            x += 2;
+            grade += 2;
         if (SystemInfo.systemMemorySize < 170)
-            x = -1; // too small device
+            grade = -1; // too small device
 
         if (SystemInfo.processorCount == 1)
-            x -= 3;
+            grade -= 3;
         if (SystemInfo.processorCount >= 3)
-            x += SystemInfo.processorCount;
+            grade += SystemInfo.processorCount;
 
         if (SystemInfo.supportsShadows)
-            x += 3; // they are costly so usually added together
+            grade += 3; // they are costly so usually added together
 
         if (SystemInfo.npotSupport == NPOTSupport.Restricted)//limits texture sizes
-            x -= 3;
+            grade -= 3;
         if (SystemInfo.npotSupport == NPOTSupport.None)//limits texture sizes
-            x -= 6;
+            grade -= 6;
 
         int OpenGLV = GetNumberFromString(SystemInfo.graphicsDeviceVersion);
         if (OpenGLV >= 3)
-            x += 2; // low end devices. we could treat it in the .Net class that expose that here as an invalid device
+            grade += 2; // low end devices. we could treat it in the .Net class that expose that here as an invalid device
         if (OpenGLV == 1)
-            x -= 2;
+            grade -= 2;
 
         if (SystemInfo.maxTextureSize < 4000)
-            x -= 2;
+            grade -= 2;
         else
             if (SystemInfo.maxTextureSize > 5000)
-            x += 2;
+            grade += 2;
         if (SystemInfo.graphicsShaderLevel < 30)
-            x -= 3;
+            grade -= 3;
         else
             if (SystemInfo.graphicsShaderLevel >= 40)
-            x += 3;
-        return x;
+            grade += 3;
+        return grade;
     }
     public static int getAPIFromString(string operatingSystem)
     {
@@ -173,8 +173,8 @@ public class DeviceChecking : MonoBehaviour
             return -1;
         string stringAPI = operatingSystem.Substring(i + 4, 2);
         int APIinInt = 0;
-        bool num = int.TryParse(stringAPI, out APIinInt);
-        if (num)
+        bool parsed = int.TryParse(stringAPI, out APIinInt);
+        if (parsed)
         {
             return APIinInt;
         }
