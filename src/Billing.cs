@@ -248,7 +248,7 @@ public class Billing : MonoBehaviour {
 	
 	public void JavaGoShop(){
 		if(YOUKU) {
-			GameObject tanchuang = (GameObject) Instantiate(Resources.Load("BillingC/QuShangDian"));
+			Instantiate(Resources.Load("BillingC/QuShangDian"));
 		}
 	}
 
